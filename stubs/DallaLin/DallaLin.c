@@ -735,14 +735,14 @@ int TeldetraCHVS_Calibrate_Camera(void *h, uint32_t bright, uint32_t dark, uint3
     return TELDETRA_OK;
 }
 /* Parameters saved to or deleted from the camera's flash: the stand-in has none to keep */
-#define FLASH(n) int TeldetraCHVS_##n(void *h, uint32_t t) { return error_bits(h, NULL); }
+#define FLASH(n) int TeldetraCHVS_##n(void *h, uint32_t t) { return cam(h) ? TELDETRA_OK : TELDETRA_PARAM_ERR; }
 FLASH(Save_DarkCorrect_Param) FLASH(Delete_DarkCorrect_Param) FLASH(Save_WhiteCorrect_Param)
 FLASH(Delete_WhiteCorrect_Param) FLASH(Save_PixelCorrect_Param) FLASH(Delete_PixelCorrect_Param)
 FLASH(Save_DeviceControl_Param) FLASH(Delete_DeviceControl_Param)
 FLASH(Save_FlatfieldCorrect_Param) FLASH(Delete_FlatfieldCorrect_Param)
 
 /* Job 13: flat-field correction, a gain a column from a raw 8-bit image */
-int TeldetraCHVS_Cmd_FlatfieldCorrect_Initialize(void *h) { return error_bits(h, NULL); }
+int TeldetraCHVS_Cmd_FlatfieldCorrect_Initialize(void *h) { return cam(h) ? TELDETRA_OK : TELDETRA_PARAM_ERR; }
 int TeldetraCHVS_Cmd_FlatfieldCorrect_Terminate(void *h) {
     CAMERA;
     free(c->flatfield);

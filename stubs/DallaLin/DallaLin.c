@@ -214,6 +214,11 @@ static double now(void) {
     clock_gettime(CLOCK_REALTIME, &t);
     return t.tv_sec + t.tv_nsec / 1e9;
 }
+/* The wall-clock time seconds from now, for pthread_cond_timedwait */
+static struct timespec after(double seconds) {
+    double due = now() + seconds;
+    return (struct timespec){ (time_t)due, (long)((due - (time_t)due) * 1e9) };
+}
 static unsigned max_value(Camera *c) { return c->val[K_Img_PixFormat] ? 1023 : 255; }
 static unsigned pixel_bytes(Camera *c) { return c->val[K_Img_PixFormat] ? 2 : 1; }
 static unsigned width(Camera *c) {
@@ -316,8 +321,7 @@ static void *grab(void *arg) {
     while (c->grabbing) {
         int flowing = lines_flow(c);
         double wait = flowing ? line_period(c) * c->val[K_Img_TransHeight] / 1e6 : c->val[K_Img_CombTimeout] / 1e3;
-        double due = now() + (wait < 0.001 ? 0.001 : wait);
-        struct timespec until = { (time_t)due, (long)((due - (time_t)due) * 1e9) };
+        struct timespec until = after(wait < 0.001 ? 0.001 : wait);
         unsigned wake = c->wake;
         while (c->grabbing && c->wake == wake && pthread_cond_timedwait(&c->cond, &c->lock, &until) != ETIMEDOUT)
             ;
@@ -450,8 +454,7 @@ int TeldetraCHVS_Cmd_Stop(void *h) {
 int TeldetraCHVS_AcquireImage(void *h, Buffer *buffer) {
     CAMERA;
     pthread_mutex_lock(&c->lock);
-    double due = now() + c->val[K_Img_CombTimeout] / 1e3;
-    struct timespec until = { (time_t)due, (long)((due - (time_t)due) * 1e9) };
+    struct timespec until = after(c->val[K_Img_CombTimeout] / 1e3);
     int r = TELDETRA_OK;
     while (c->grabbing && !c->queue && r == TELDETRA_OK)
         if (pthread_cond_timedwait(&c->cond, &c->lock, &until) == ETIMEDOUT) r = TELDETRA_TIMEOUT;

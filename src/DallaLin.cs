@@ -13,6 +13,7 @@ namespace DallaLin
        IntPtr pUser
     );
 
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
     public delegate void RemoveHookFnPtr(
         IntPtr pUser
         );

@@ -551,12 +551,14 @@ int TeldetraCHVS_Load_ConfigFile(void *h, const char *name, uint32_t t) {
     int type, r = fscanf(f, "TeldetraType=%d\n", &type) != 1 ? TELDETRA_FILE_INVALID
         : type != devices[c - cams].TeldetraType ? TELDETRA_FILE_DEVICE_TYPE_ERR : TELDETRA_OK;
     char key[64], text[2 * sizeof c->fusion + 1];
+    pthread_mutex_lock(&c->lock);
     while (r == TELDETRA_OK && fscanf(f, "%63[^=]=%416s\n", key, text) == 2) {
         for (int k = 0; k < K_COUNT; k++)
             if (!strcmp(key, rows[k].name)) c->val[k] = strtod(text, NULL);
         for (size_t i = 0; !strcmp(key, "PMSFusion_Param") && i < sizeof c->fusion; i++)
             sscanf(text + 2 * i, "%2hhx", (uint8_t *)&c->fusion + i);
     }
+    pthread_mutex_unlock(&c->lock);
     fclose(f);
     return r;
 }
@@ -842,8 +844,10 @@ int TeldetraCHVS_Cmd_DeviceReset(void *h, uint32_t t) {
 int TeldetraCHVS_Set_ROI_Rangle(void *h, int startx, int endx, uint32_t t) {
     CAMERA;
     if (startx < 0 || startx >= endx || endx > WIDTH) return TELDETRA_PARAM_ERR;
+    pthread_mutex_lock(&c->lock);
     c->val[K_ROI_StartX] = startx;
     c->val[K_ROI_EndX] = endx;
+    pthread_mutex_unlock(&c->lock);
     return TELDETRA_OK;
 }
 int TeldetraCHVS_Get_ROI_Rangle(void *h, int *startx, int *endx, uint32_t t) {

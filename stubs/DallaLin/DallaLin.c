@@ -382,7 +382,7 @@ static void close_camera(Camera *c) {
     memset(c, 0, sizeof *c);
 }
 
-/* Job 1: driver start and version */
+/* Driver start and version */
 int TeldetraCHVS_SoftWare_Version(char *version, int32_t size) {
     if (size < (int32_t)sizeof VERSION) return TELDETRA_CHAR_LENGTH_LESS;
     memcpy(version, VERSION, sizeof VERSION);
@@ -395,7 +395,7 @@ int TeldetraCHVS_Terminate(void) {
     return TELDETRA_OK;
 }
 
-/* Job 2: finding cameras */
+/* Finding cameras */
 int TeldetraCHVS_FindDevice(DeviceInfoList *list) {
     memset(list, 0, sizeof *list);
     memcpy(list->DeviceInfo, devices, sizeof devices);
@@ -408,7 +408,7 @@ int TeldetraCHVS_Get_DevInfo(void *h, DeviceInfo *info) {
     return TELDETRA_OK;
 }
 
-/* Job 3: connecting */
+/* Connecting */
 int TeldetraCHVS_Cmd_Open(void **h, int32_t index) {
     *h = NULL;
     if (index < 0 || index >= CAMERAS) return TELDETRA_DEVICE_ID_ERR;
@@ -436,7 +436,7 @@ int TeldetraCHVS_UnRegisterCallback_DeviceRemove(void *h) {
     return TeldetraCHVS_RegisterCallback_DeviceRemove(h, NULL, NULL);
 }
 
-/* Job 4: grabbing */
+/* Grabbing */
 int TeldetraCHVS_Cmd_Start(void *h) {
     CAMERA;
     if (c->grabbing) return TELDETRA_RUNNING_FORBIDDEN;
@@ -490,7 +490,7 @@ int TeldetraCHVS_UnRegisterCallback(void *h, uint32_t event) {
     return TeldetraCHVS_RegisterCallback(h, event, NULL, NULL);
 }
 
-/* Job 5: device parameters, TELDETRA_PRM(n, 4) */
+/* Device parameters, TELDETRA_PRM(n, 4) */
 static int devprm_key(int32_t index) {
     switch (index) {
     case 6 << 16 | 4: return K_Prm_Strobing;
@@ -532,7 +532,7 @@ int TeldetraCHVS_Set_DevPrm(void *h, int32_t index, int32_t value) {
     return TELDETRA_OK;
 }
 
-/* Job 6: configuration files: the camera type, then the table a row a line */
+/* Configuration files: the camera type, then the table a row a line */
 int TeldetraCHVS_Save_ConfigFile(void *h, const char *name, uint32_t t) {
     CAMERA;
     FILE *f = fopen(name, "w");
@@ -563,7 +563,7 @@ int TeldetraCHVS_Load_ConfigFile(void *h, const char *name, uint32_t t) {
     return r;
 }
 
-/* Jobs 7-12, 15, 17-20: the Set_/Get_ pairs of the settings table */
+/* The Set_/Get_ pairs of the settings table */
 #define ACCESS(n, T, d, ok) \
     int TeldetraCHVS_Set_##n(void *h, T v, uint32_t t) { \
         CAMERA; \
@@ -578,7 +578,7 @@ int TeldetraCHVS_Load_ConfigFile(void *h, const char *name, uint32_t t) {
     }
 PAIRS(ACCESS)
 
-/* Job 7: line trigger */
+/* Line trigger */
 int TeldetraCHVS_Set_Acq_Fake_FPGA_Format(void *h, uint16_t rows, uint16_t collums, uint32_t t) {
     CAMERA;
     c->val[K_Acq_Fake_FPGA_Rows] = rows;
@@ -586,14 +586,14 @@ int TeldetraCHVS_Set_Acq_Fake_FPGA_Format(void *h, uint16_t rows, uint16_t collu
     return TELDETRA_OK;
 }
 
-/* Job 9: image format */
+/* Image format */
 int TeldetraCHVS_Get_Img_DPI(void *h, int32_t *dpi, uint32_t t) {
     CAMERA;
     *dpi = DPI600;
     return TELDETRA_OK;
 }
 
-/* Job 10: counters and health; sensors are numbered from 0 */
+/* Counters and health; sensors are numbered from 0 */
 static int counters(void *h, int id, uint32_t *values, int size) {
     CAMERA;
     if (id < 0 || id >= SENSORS) return TELDETRA_PARAM_ERR;
@@ -669,7 +669,7 @@ int TeldetraCHVS_Get_TimeLine_Max(void *h, float *us, uint32_t t) {
     return TELDETRA_OK;
 }
 
-/* Job 11: lighting */
+/* Lighting */
 int TeldetraCHVS_Set_LED_ExposureTime1(void *h, float a, uint32_t t) {
     CAMERA;
     c->val[K_LED_ExposureTime_1] = a;
@@ -707,7 +707,7 @@ int TeldetraCHVS_Get_LED_ExposureTime3(void *h, float *a, float *b, float *d, ui
     return TELDETRA_OK;
 }
 
-/* Job 12: correction and calibration */
+/* Correction and calibration */
 static int error_bits(void *h, uint32_t *bits) {
     CAMERA;
     if (bits) memset(bits, 0, SENSORS * sizeof *bits);
@@ -746,7 +746,7 @@ FLASH(Delete_WhiteCorrect_Param) FLASH(Save_PixelCorrect_Param) FLASH(Delete_Pix
 FLASH(Save_DeviceControl_Param) FLASH(Delete_DeviceControl_Param)
 FLASH(Save_FlatfieldCorrect_Param) FLASH(Delete_FlatfieldCorrect_Param)
 
-/* Job 13: flat-field correction, a gain a column from a raw 8-bit image */
+/* Flat-field correction, a gain a column from a raw 8-bit image */
 int TeldetraCHVS_Cmd_FlatfieldCorrect_Initialize(void *h) { return cam(h) ? TELDETRA_OK : TELDETRA_PARAM_ERR; }
 int TeldetraCHVS_Cmd_FlatfieldCorrect_Terminate(void *h) {
     CAMERA;
@@ -778,7 +778,7 @@ int TeldetraCHVS_Cmd_FlatfieldCorrect_Calcaute(void *h, const char *path, size_t
     return TELDETRA_OK;
 }
 
-/* Job 14: sensor offset and gain tables */
+/* Sensor offset and gain tables */
 static int set_table(void *h, int i, const float *values, int rows, int cols) {
     CAMERA;
     size_t n = rows > 0 && cols > 0 ? (size_t)rows * cols : 0;
@@ -801,7 +801,7 @@ static int get_table(void *h, int i, float *values, int size, int id) {
 SENSOR_TABLE(Offset, 0)
 SENSOR_TABLE(Dgain, 1)
 
-/* Job 15: factory register access needs the vendor's password, which the stand-in does not hold */
+/* Factory register access needs the vendor's password, which the stand-in does not hold */
 int Advanced_Permissions_Register_Read_Single(void *h, const char *pw, uint32_t addr, uint32_t *v, int id) {
     return TELDETRA_NO_LISENCE;
 }
@@ -824,7 +824,7 @@ int Advanced_Permissions_Block_Write(void *h, const char *pw, uint32_t addr, uin
     return TELDETRA_NO_LISENCE;
 }
 
-/* Job 16: resets restore the camera's defaults */
+/* Resets restore the camera's defaults */
 static int reset(void *h) {
     CAMERA;
     if (c->grabbing) return TELDETRA_RUNNING_FORBIDDEN;
@@ -840,7 +840,7 @@ int TeldetraCHVS_Cmd_DeviceReset(void *h, uint32_t t) {
     return r;
 }
 
-/* Job 18: region of interest */
+/* Region of interest */
 int TeldetraCHVS_Set_ROI_Rangle(void *h, int startx, int endx, uint32_t t) {
     CAMERA;
     if (startx < 0 || startx >= endx || endx > WIDTH) return TELDETRA_PARAM_ERR;
@@ -857,7 +857,7 @@ int TeldetraCHVS_Get_ROI_Rangle(void *h, int *startx, int *endx, uint32_t t) {
     return TELDETRA_OK;
 }
 
-/* Job 19: photometric fusion; the fusion maths is the real driver's and is not rebuilt */
+/* Photometric fusion; the fusion maths is the real driver's and is not rebuilt */
 int TeldetraCHVS_Set_PMSFusion_Param(void *h, PMSFusionParam param, uint32_t t) {
     CAMERA;
     c->fusion = param;
@@ -869,7 +869,7 @@ int TeldetraCHVS_Get_PMSFusion_Param(void *h, PMSFusionParam *param, uint32_t t)
     return TELDETRA_OK;
 }
 
-/* Job 20: blend acquisition; a ManualControl start lets channel 1's lines flow from ManualStart to ManualEnd */
+/* Blend acquisition; a ManualControl start lets channel 1's lines flow from ManualStart to ManualEnd */
 static int manual(void *h, int channel, int open) {
     CAMERA;
     pthread_mutex_lock(&c->lock);

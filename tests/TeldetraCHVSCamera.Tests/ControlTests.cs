@@ -5,13 +5,13 @@ using static DallaLin.TeldetraCHVSCamera;
 
 namespace DallaLin.Tests
 {
-    /// <summary>Jobs 15-20: registers, resets, metadata, region of interest, fusion, blend.</summary>
+    /// <summary>Registers, resets, metadata, region of interest, fusion, blend.</summary>
     public class ControlTests : CameraTest
     {
         const TeldetraResult ParamErr = TeldetraResult.TELDETRA_PARAM_ERR;
 
         [Fact]
-        public void Job15_TestRegisterIsKeptAndFactoryAccessIsRefused()
+        public void TestRegisterIsKeptAndFactoryAccessIsRefused()
         {
             RoundTrip(TeldetraCHVS_Set_Dev_TestReg_NET, TeldetraCHVS_Get_Dev_TestReg_NET, 0xA5A5u, 0u);
             var words = new uint[2];
@@ -29,7 +29,7 @@ namespace DallaLin.Tests
         }
 
         [Fact]
-        public void Job16_ResetsRestoreDefaultsButNotWhileGrabbing()
+        public void ResetsRestoreDefaultsButNotWhileGrabbing()
         {
             Assert.Equal(OK, TeldetraCHVS_Set_Img_TransHeight_NET(Handle, 4, 0));
             Assert.Equal(OK, TeldetraCHVS_Set_Dev_TestReg_NET(Handle, 7, 0));
@@ -44,7 +44,7 @@ namespace DallaLin.Tests
         }
 
         [Fact]
-        public void Job17_MetadataStateReachesFrameReady()
+        public void MetadataStateReachesFrameReady()
         {
             RoundTrip(TeldetraCHVS_Set_MetaData_State_NET, TeldetraCHVS_Get_MetaData_State_NET, TeldetraCHVS_FuncEnable.Teldetra_Enable);
             Assert.Equal(ParamErr, TeldetraCHVS_Set_MetaData_State_NET(Handle, (TeldetraCHVS_FuncEnable)2, 0));
@@ -58,7 +58,7 @@ namespace DallaLin.Tests
         }
 
         [Fact]
-        public void Job18_RegionOfInterestCutsTheFrame()
+        public void RegionOfInterestCutsTheFrame()
         {
             Assert.Equal(ParamErr, TeldetraCHVS_Set_ROI_Rangle_NET(Handle, 300, 100, 0));
             Assert.Equal(ParamErr, TeldetraCHVS_Set_ROI_Rangle_NET(Handle, 0, 4097, 0));
@@ -74,7 +74,7 @@ namespace DallaLin.Tests
         }
 
         [Fact]
-        public void Job19_FusionParametersRoundTripAndFramesCarryTheLightImages()
+        public void FusionParametersRoundTripAndFramesCarryTheLightImages()
         {
             var param = new PMSFusionParam
             {
@@ -95,7 +95,7 @@ namespace DallaLin.Tests
         }
 
         [Fact]
-        public void Job20_ManualBlendGatesChannelOne()
+        public void ManualBlendGatesChannelOne()
         {
             RoundTrip(TeldetraCHVS_Set_Acq_BlendEnd_TrigSource_NET, TeldetraCHVS_Get_Acq_BlendEnd_TrigSource_NET,
                 TeldetraCHVS_BlendTriggerEndSource.Timer, TeldetraCHVS_BlendTriggerEndSource.ManualControl);

@@ -9,11 +9,11 @@ using static DallaLin.TeldetraCHVSCamera;
 
 namespace DallaLin.Tests
 {
-    /// <summary>Jobs 1-6: driver, cameras, connecting, grabbing, device parameters, configuration files.</summary>
+    /// <summary>Driver, cameras, connecting, grabbing, device parameters, configuration files.</summary>
     public class DriverTests : CameraTest
     {
         [Fact]
-        public void Job1_VersionNeedsRoomForItsText()
+        public void VersionNeedsRoomForItsText()
         {
             var version = new StringBuilder(64);
             Assert.Equal(OK, TeldetraCHVS_SoftWare_Version_NET(version, version.Capacity));
@@ -25,7 +25,7 @@ namespace DallaLin.Tests
         }
 
         [Fact]
-        public void Job2_FindsAGigeAndACameraLinkCamera()
+        public void FindsAGigeAndACameraLinkCamera()
         {
             Assert.Equal(OK, TeldetraCHVS_FindDevice_NET(out var list));
             Assert.Equal(2, list.DeviceCount);
@@ -47,7 +47,7 @@ namespace DallaLin.Tests
         }
 
         [Fact]
-        public void Job3_OpensEachCameraOnceAndReportsItsRemoval()
+        public void OpensEachCameraOnceAndReportsItsRemoval()
         {
             Assert.Equal(TeldetraResult.TELDETRA_DEVICE_ID_ERR, TeldetraCHVS_Cmd_Open_NET(out _, 2));
             Assert.Equal(TeldetraResult.TELDETRA_DEVICE_CONNECTED, TeldetraCHVS_Cmd_Open_NET(out _, 0));
@@ -67,7 +67,7 @@ namespace DallaLin.Tests
         }
 
         [Fact]
-        public void Job4_GrabsFramesThroughCallbackAndAcquireImage()
+        public void GrabsFramesThroughCallbackAndAcquireImage()
         {
             var events = new List<uint>();
             var frames = new List<TeldetraCHVS_Buffer>();
@@ -104,7 +104,7 @@ namespace DallaLin.Tests
         }
 
         [Fact]
-        public void Job4_TimesOutWhenTheSourceMakesNoLines()
+        public void TimesOutWhenTheSourceMakesNoLines()
         {
             int timeOuts = 0;
             RunHookFnPtr onTimeOut = (handle, info, buffer, context) => Interlocked.Increment(ref timeOuts);
@@ -125,7 +125,7 @@ namespace DallaLin.Tests
         }
 
         [Fact]
-        public void Job5_DeviceParametersShapeTheFrames()
+        public void DeviceParametersShapeTheFrames()
         {
             Assert.Equal(OK, TeldetraCHVS_Set_Img_PixFormat_NET(Handle, TeldetraCHVS_PixelFormat.Mono10, 0));
             Assert.Equal(OK, TeldetraCHVS_Get_DevPrm_NET(Handle, (int)TELDETRA_PRM_BUFFER_ROI_HEIGHT, out var height));
@@ -149,7 +149,7 @@ namespace DallaLin.Tests
         }
 
         [Fact]
-        public void Job5_ClearBufferDropsTheQueuedFrames()
+        public void ClearBufferDropsTheQueuedFrames()
         {
             ulong last = 0;
             RunHookFnPtr ready = (handle, info, buffer, context) =>
@@ -167,7 +167,7 @@ namespace DallaLin.Tests
         }
 
         [Fact]
-        public void Job6_ConfigFilesCarryTheSettingsOfOneCameraType()
+        public void ConfigFilesCarryTheSettingsOfOneCameraType()
         {
             string file = Path.GetTempFileName(), other = Path.GetTempFileName();
             try

@@ -8,13 +8,13 @@ using static DallaLin.TeldetraCHVSCamera;
 
 namespace DallaLin.Tests
 {
-    /// <summary>Jobs 7-14: triggers, image format, counters, lighting, corrections, sensor tables.</summary>
+    /// <summary>Triggers, image format, counters, lighting, corrections, sensor tables.</summary>
     public class ImageSettingsTests : CameraTest
     {
         const TeldetraResult ParamErr = TeldetraResult.TELDETRA_PARAM_ERR;
 
         [Fact]
-        public void Job7_TriggerSettingsAreKeptAndThePatternShapesTheFrame()
+        public void TriggerSettingsAreKeptAndThePatternShapesTheFrame()
         {
             RoundTrip(TeldetraCHVS_Set_Acq_TrigSource_NET, TeldetraCHVS_Get_Acq_TrigSource_NET,
                 TeldetraCHVS_LineTriggerSource.External_Encoder, TeldetraCHVS_LineTriggerSource.No_active);
@@ -38,7 +38,7 @@ namespace DallaLin.Tests
         }
 
         [Fact]
-        public void Job8_ChannelTwoKeepsItsOwnSettings()
+        public void ChannelTwoKeepsItsOwnSettings()
         {
             RoundTrip(TeldetraCHVS_Set_Acq2_Enable_NET, TeldetraCHVS_Get_Acq2_Enable_NET, TeldetraCHVS_FuncEnable.Teldetra_Enable);
             RoundTrip(TeldetraCHVS_Set_Acq2_TrigSource_NET, TeldetraCHVS_Get_Acq2_TrigSource_NET, TeldetraCHVS_LineTriggerSource.External_IO);
@@ -52,7 +52,7 @@ namespace DallaLin.Tests
         }
 
         [Fact]
-        public void Job9_HeightAndPixelFormatShapeTheFrame()
+        public void HeightAndPixelFormatShapeTheFrame()
         {
             Assert.Equal(TeldetraResult.TELDETRA_HEIGHT_TOO_SMALL, TeldetraCHVS_Set_Img_TransHeight_NET(Handle, 0, 0));
             Assert.Equal(TeldetraResult.TELDETRA_HEIGHT_TOO_BIG, TeldetraCHVS_Set_Img_TransHeight_NET(Handle, 8193, 0));
@@ -74,7 +74,7 @@ namespace DallaLin.Tests
         }
 
         [Fact]
-        public void Job10_CountersAndRatesFollowTheFramesMade()
+        public void CountersAndRatesFollowTheFramesMade()
         {
             int made = 0;
             RunHookFnPtr ready = (handle, info, buffer, context) => Interlocked.Increment(ref made);
@@ -116,7 +116,7 @@ namespace DallaLin.Tests
         }
 
         [Fact]
-        public void Job11_EachLightOfTheModeGetsItsImage()
+        public void EachLightOfTheModeGetsItsImage()
         {
             RoundTrip(TeldetraCHVS_Set_LED_ExposureTime1_NET, TeldetraCHVS_Get_LED_ExposureTime1_NET, 12f, 30.5f);
             Assert.Equal(OK, TeldetraCHVS_Set_LED_ExposureTime3_NET(Handle, 1f, 2f, 3f, 0));
@@ -138,7 +138,7 @@ namespace DallaLin.Tests
         }
 
         [Fact]
-        public void Job12_TargetsStayWithinThePixelFormat()
+        public void TargetsStayWithinThePixelFormat()
         {
             RoundTrip(TeldetraCHVS_Set_Correct_Dark_TarVal_NET, TeldetraCHVS_Get_Correct_Dark_TarVal_NET, 0u, 255u);
             RoundTrip(TeldetraCHVS_Set_Gamma_Enable_NET, TeldetraCHVS_Get_Gamma_Enable_NET, TeldetraCHVS_FuncEnable.Teldetra_Enable);
@@ -165,7 +165,7 @@ namespace DallaLin.Tests
         }
 
         [Fact]
-        public void Job13_FlatfieldCalculationReadsTheWholeImage()
+        public void FlatfieldCalculationReadsTheWholeImage()
         {
             string image = Path.GetTempFileName();
             try
@@ -189,7 +189,7 @@ namespace DallaLin.Tests
         }
 
         [Fact]
-        public void Job14_SensorTablesGiveBackTheirRows()
+        public void SensorTablesGiveBackTheirRows()
         {
             Assert.Equal(OK, TeldetraCHVS_Set_Sensor_Offset_NET(Handle, new[] { 1f, 2f, 3f, 4f, 5f, 6f }, 2, 3));
             Assert.Equal(OK, TeldetraCHVS_Set_Sensor_Dgain_NET(Handle, new[] { 1.5f, 2.5f }, 1, 2));
